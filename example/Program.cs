@@ -18,7 +18,6 @@ public static class Program
             if (words[0] == "click" && clicked != null)
             {
                 clicked.SendMessage("OnMouseDown");
-                seconds = 0f;
             }
             else if (words[0] == "space")
             {
