@@ -161,7 +161,7 @@ public static class Time
 
 public static class Mathf
 {
-    public static int RoundToInt(float f) => (int)System.Math.Round(f);
+    public static int RoundToInt(float f) => (int)Math.Round(f);
 }
 
 public static class Random
