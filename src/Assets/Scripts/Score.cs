@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Score : MonoBehaviour
@@ -50,7 +49,7 @@ public class Score : MonoBehaviour
        
         if (gameEnded == 0)
         {
-         GUI.Label(new Rect(Screen.width / 30, Screen.height / 30, 100, 50), String.Empty + actualScore, customGUI);
+         GUI.Label(new Rect(Screen.width / 30, Screen.height / 30, 100, 50), actualScore.ToString(), customGUI);
 
         }
 
@@ -67,7 +66,7 @@ public class Score : MonoBehaviour
                 
 
  
-            GUI.Label(new Rect(Screen.width / 2.6f, Screen.height / 3.5f, 100, 100), String.Empty + actualScore + " µm", customGUI);
+            GUI.Label(new Rect(Screen.width / 2.6f, Screen.height / 3.5f, 100, 100), actualScore + " µm", customGUI);
             GUI.Label(new Rect(Screen.width / 2.4f, Screen.height / 2.2f, 100, 100), "Best: " + bestScore, customGUI2);
         }
     }
